@@ -1,0 +1,7 @@
+namespace Data
+{
+    public partial class Sil
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using test.Database;
+using bilgilerim.Database;
+using bilgilerim.Helper;
+
+namespace bilgilerim
+{
+    public partial class KayitFormu : System.Web.UI.Page
+    {
+        bilgilerim.Database.DataEntities db = new bilgilerim.Database.DataEntities();
+        private int ID { get; set; } = 0;
+
+        public string baslik = "Kayıt Ekleme Formu";
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!Page.IsPostBack)
+            {
+                object control = Session["isLogin"];
+                object isControl = Session["isControl"];
+                if (control == null && isControl == null)
+                {
+                    Response.Redirect("https://www.company.example/");
+                }
+                else
+                {
+                    if (!string.IsNullOrEmpty(Request.QueryString["ID"]))
+                    {
+                        ID = Convert.ToInt32(Request.QueryString["ID"]);
+                        Session.Remove("isControl");
+                        baslik = "Bilgi Güncelleme Formu";
+                        btnKaydet.Text = "Bilgileri Düzenle";
+                        var item = db.Veriler.SingleOrDefault(x => x.ID.Equals(ID));
+                        if (control == null && (item == null || item.TcKimlikNo != isControl as string))
+                        {
+                            Response.Redirect("https://www.company.example/");
+                            return;
+                        }
+                        adiniz.Text = item.AdSoyad;
+                        eposta.Text = item.Email;
+                        Tckimlik.Text = item.TcKimlikNo;
+                        telno.Text = item.Telefon;
+                        gsm.Text = item.Gsm;
+                        adres.Text = item.Adres;
+                        hisse.Text = item.Hisse;
+                        txtAciklama.Text = item.Aciklama;
+                        DropDownList1.SelectedItem.Text = item.Sirket;
+                        DropDownList1.SelectedItem.Value = item.Sirket;
+                        if (Session["isLogin"] == null)
+                        {
+                            adiniz.Attributes.Add("readonly", "true");
+                            Tckimlik.Attributes.Add("readonly", "true");
+                            DropDownList1.Enabled = false;
+                            hisse.Enabled = false;
+                            hisse.ReadOnly = true;
+
+                        }
+                        else
+                        {
+                            btnGeriDon.Text = "Admin Paneline Dön";
+                            pnlAciklama.Visible = true;
+                        }
+
+
+
+                    }
+                }
+            }
+
+        }
+
+
+        protected void btnGirisYap_Click(object sender, EventArgs e)
+        {
+
+
+
+            var epostaDegeri = this.eposta.Text;
+            var tcno = Tckimlik.Text;
+            var telefon = telno.Text;
+            var adsoyad = adiniz.Text;
+            var sirket = DropDownList1.SelectedItem.Text;
+            var hissearea = hisse.Text;
+            var gsmDegeri = this.gsm.Text;
+            var adresDegeri = this.adres.Text;
+
+            if (string.IsNullOrEmpty(adsoyad.Trim()))
+            {
+                Response.Write("<script>alert('Geçerli Bir Ad Soyad Giriniz')</script>");
+                return;
+
+            }
+
+            if (string.IsNullOrEmpty(tcno.Trim()))
+            {
+                Response.Write("<script>alert('Geçerli Bir TC Kimlik Numarası Giriniz')</script>");
+                return;
+
+            }
+
+
+            if (string.IsNullOrEmpty(telefon.Trim()))
+            {
+                Response.Write("<script>alert('Geçerli Bir Telefon Numarası Giriniz')</script>");
+                return;
+
+            }
+
+
+            if (string.IsNullOrEmpty(adresDegeri.Trim()))
+            {
+                Response.Write("<script>alert('Geçerli Bir Adres Giriniz')</script>");
+                return;
+
+            }
+
+            if (DropDownList1.SelectedValue == "0")
+            {
+                Response.Write("<script>alert('Geçerli Bir Şirket Seçiniz')</script>");
+                return;
+
+            }
+
+
+            Veriler ekle;
+            ekle = new Veriler();
+            ekle.AdSoyad = adiniz.Text;
+            ekle.Email = eposta.Text;
+            ekle.Sirket = DropDownList1.SelectedItem.Text;
+            ekle.TcKimlikNo = Tckimlik.Text;
+            ekle.Telefon = telno.Text;
+            ekle.Gsm = gsm.Text;
+            ekle.Adres = adres.Text;
+            ekle.Aciklama = txtAciklama.Text;
+            var space = " ,";
+            ekle.Adres2 = il.Text + space + ilce.Text + space + mahalle.Text + space + caddesokak.Text + space + daireno.Text + space + binano.Text;
+
+            ekle.CreateDate = DateTime.Now;
+            try
+            {
+                ID = Convert.ToInt32(Request.QueryString["ID"]);
+            }
+            catch
+            {
+                ID = 0;
+
+            }
+            if (ID == 0)
+            {
+                var control = db.Veriler.Where(x => x.TcKimlikNo == ekle.TcKimlikNo && x.Sirket == ekle.Sirket).FirstOrDefault();
+                if (control != null)
+                {
+                    Response.MesajHata("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT");
+                    DropDownList1.SelectedItem.Text = "";
+                    control = null;
+                    return;
+
+                }
+
+                Response.MesajHata("Kayıt Eklendi");
+                db.Veriler.Add(ekle);
+                db.SaveChanges();
+
+                adiniz.Text = "";
+                eposta.Text = "";
+                Tckimlik.Text = "";
+                telno.Text = "";
+                gsm.Text = "";
+                DropDownList1.SelectedItem.Text = "";
+                adres.Text = "";
+            }
+            else
+            {
+
+                ekle = db.Veriler.Where(x => x.ID == ID).FirstOrDefault();
+                if (Session["isLogin"] == null && (ekle == null || ekle.TcKimlikNo != Tckimlik.Text))
+                {
+                    Response.MesajHata();
+                    return;
+                }
+                ekle.Email = eposta.Text;
+                ekle.Telefon = telno.Text;
+                ekle.Gsm = gsm.Text;
+                ekle.Adres = adres.Text;
+                ekle.Aciklama = txtAciklama.Text;
+                ekle.CreateDate = DateTime.Now;
+                ekle.Adres2 = il.Text + space + ilce.Text + space + mahalle.Text + space + caddesokak.Text + space + daireno.Text + space + binano.Text;
+                db.SaveChanges();
+                Response.MesajHata("Bilgileriniz Güncellenmiştir");
+                if (!btnGeriDon.Text.Contains("Admin Paneline Dön"))
+                    Response.Redirect("Default.aspx");
+            }
+        }
+
+        protected void btnGeriDon_Click(object sender, EventArgs e)
+        {
+            if (btnGeriDon.Text.Contains("Admin Paneline Dön"))
+                Response.Redirect("AnaSayfa.aspx");
+            else
+                Response.Redirect("https://www.company.example/");
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using test.Database;
+using bilgilerim.Database;
+
+namespace test
+{
+    public partial class SirketHisse : System.Web.UI.Page
+    {
+        bilgilerim.Database.DataEntities db = new bilgilerim.Database.DataEntities();
+        public int ID = 0;
+
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Session["isLogin"] == null)
+            {
+                Response.Redirect("Login.aspx");
+            }
+            else
+            {
+                if (!string.IsNullOrEmpty(Request.QueryString["ID"]))
+                {
+                    ID = Convert.ToInt32(Request.QueryString["ID"]);
+                    if (!Page.IsPostBack)
+                    {
+                        btnKaydet.Text = "Bilgileri Düzenle";
+                        var q = db.Veriler.Where(x => x.ID.Equals(ID)).SingleOrDefault();
+                        adiniz.Text = q.AdSoyad;
+                        Tckimlik.Text = q.TcKimlikNo;
+                        DropDownList1.SelectedItem.Text = q.Sirket;
+                        hisse.Text = q.Hisse;
+
+
+
+                    }
+
+                }
+            }
+
+
+        }
+
+
+        protected void btnKaydet_Click(object sender, EventArgs e)
+        {
+
+
+            var adsoyad = adiniz.Text;
+            var tcno = Tckimlik.Text;
+            var sirket = DropDownList1.SelectedItem.Text;
+            var hissearea = hisse.Text;
+            Veriler ekle = new Veriler();
+
+            if (ID != 0)
+            {
+                ekle = db.Veriler.Where(x => x.ID.Equals(ID)).FirstOrDefault();
+                ekle.Sirket = DropDownList1.SelectedItem.Text;
+                ekle.Hisse = hisse.Text;
+
+            }
+
+            ekle.AdSoyad = adiniz.Text;
+            ekle.TcKimlikNo = Tckimlik.Text;
+            if (ID == 0)
+            {
+                Response.Write("Kayıt Eklendi");
+                db.Veriler.Add(ekle);
+                db.SaveChanges();
+            }
+            else
+            {
+                var control = db.Veriler.Where(x => x.TcKimlikNo == ekle.TcKimlikNo && x.Sirket == ekle.Sirket).FirstOrDefault();
+                if (control != null && ekle.ID != control.ID)
+                {
+                    Response.Write("<script>alert('BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT')</script>");
+                    DropDownList1.SelectedItem.Text = "";
+                    return;
+                }
+
+                db.SaveChanges();
+
+                Response.Redirect("AnaSayfa.aspx");
+            }
+        }
+
+    }
+}
