@@ -1,0 +1,20 @@
+CREATE TABLE Veriler (
+  ID INTEGER PRIMARY KEY AUTOINCREMENT,
+  AdSoyad TEXT,
+  TcKimlikNo TEXT,
+  Email TEXT,
+  Telefon TEXT,
+  Il TEXT,
+  Ilce TEXT,
+  Mahalle TEXT,
+  Cadde TEXT,
+  Bina TEXT,
+  Daire TEXT,
+  Sirket TEXT,
+  Hisse TEXT,
+  Gsm TEXT,
+  Adres TEXT,
+  CreateDate DATETIME,
+  Adres2 TEXT,
+  Aciklama TEXT
+);
