@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [Collection("site")]
@@ -43,21 +44,15 @@ public class AdminTests(Site site)
     public void AddingARecordChecksTheFormAndRefusesATcNoTwiceInACompany()
     {
         var tc = Browser.NewTc();
-        Assert.NotEqual(0, admin.Add(tc, "Gama Ticaret"));
-        Assert.Contains("alert('Kayıt Eklendi')", admin.Get("YeniKayitEkle.aspx").Click("btnKaydet", ("adiniz", "İkinci"), ("Tckimlik", Browser.NewTc()),
-            ("eposta", "a@b.com"), ("telno", "1"), ("gsm", "2"), ("adres", "3"), ("DropDownList1", "Gama Ticaret")).Html);
+        Assert.Contains("alert('Kayıt Eklendi')", admin.Save(tc, "Gama Ticaret").Html);
+        Assert.NotEqual(0, admin.IdOf(tc, "Gama Ticaret"));
 
-        admin.Get("YeniKayitEkle.aspx").Click("btnKaydet", ("adiniz", "Tekrar"), ("Tckimlik", tc), ("eposta", "a@b.com"),
-            ("telno", "1"), ("gsm", "2"), ("adres", "3"), ("DropDownList1", "Gama Ticaret"));
-        Assert.Contains("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT", admin.Html);
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(admin.Get("AnaSayfa.aspx").Html, $"<td>{tc}</td>"));
+        Assert.Contains("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT", admin.Save(tc, "Gama Ticaret", "Tekrar").Html);
+        Assert.Single(Regex.Matches(admin.Get("AnaSayfa.aspx").Html, $"<td>{tc}</td>"));
 
-        admin.Get("YeniKayitEkle.aspx").Click("btnKaydet", ("adiniz", " "), ("Tckimlik", tc));
-        Assert.Contains("Geçerli Bir Ad Soyad Giriniz", admin.Html);
+        Assert.Contains("Geçerli Bir Ad Soyad Giriniz", admin.Save(Browser.NewTc(), "Alfa Holding", " ").Html);
         var other = Browser.NewTc();
-        admin.Get("YeniKayitEkle.aspx").Click("btnKaydet", ("adiniz", "Ad"), ("Tckimlik", other), ("eposta", "a@b.net"),
-            ("telno", "1"), ("gsm", "2"), ("adres", "3"), ("DropDownList1", "Alfa Holding"));
-        Assert.Contains("Hatalı e-posta formatı gridiniz", admin.Html);
+        Assert.Contains("Hatalı e-posta formatı gridiniz", admin.Save(other, "Alfa Holding", email: "a@b.net").Html);
         Assert.DoesNotContain(other, admin.Get("AnaSayfa.aspx").Html);
     }
 

@@ -92,13 +92,14 @@ public sealed class Browser
 
     public static string NewTc() => "9" + Random.Shared.NextInt64(1_000_000_000, 9_999_999_999);
 
-    // Adds a record through YeniKayitEkle.aspx, signed in, and answers its ID as AnaSayfa.aspx links it.
-    public int Add(string tc, string company, string name = "Deneme Kişi", string phone = "05321234567")
-    {
-        Get("YeniKayitEkle.aspx").Click("btnKaydet", ("adiniz", name), ("Tckimlik", tc), ("eposta", "deneme@ornek.com"),
+    // Fills in and saves YeniKayitEkle.aspx, signed in.
+    public Browser Save(string tc, string company, string name = "Deneme Kişi", string phone = "05321234567", string email = "deneme@ornek.com") =>
+        Get("YeniKayitEkle.aspx").Click("btnKaydet", ("adiniz", name), ("Tckimlik", tc), ("eposta", email),
             ("telno", phone), ("gsm", "05329876543"), ("adres", "Kızılay Ankara"), ("DropDownList1", company));
-        return IdOf(tc, company);
-    }
+
+    // Adds a record and answers its ID as AnaSayfa.aspx links it.
+    public int Add(string tc, string company, string name = "Deneme Kişi", string phone = "05321234567") =>
+        Save(tc, company, name, phone).IdOf(tc, company);
 
     public int IdOf(string tc, string company)
     {
