@@ -45,9 +45,11 @@ public class AdminTests(Site site)
     {
         var tc = Browser.NewTc();
         Assert.Contains("alert('Kayıt Eklendi')", admin.Save(tc, "Gama Ticaret").Html);
+        Assert.Contains("value=\"Gama Ticaret\">Gama Ticaret</option>", admin.Html);
         Assert.NotEqual(0, admin.IdOf(tc, "Gama Ticaret"));
 
         Assert.Contains("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT", admin.Save(tc, "Gama Ticaret", "Tekrar").Html);
+        Assert.Contains("value=\"Gama Ticaret\">Gama Ticaret</option>", admin.Html);
         Assert.Single(Regex.Matches(admin.Get("AnaSayfa.aspx").Html, $"<td>{tc}</td>"));
 
         Assert.Contains("Geçerli Bir Ad Soyad Giriniz", admin.Save(Browser.NewTc(), "Alfa Holding", " ").Html);
@@ -57,14 +59,15 @@ public class AdminTests(Site site)
     }
 
     [Fact]
-    public void DeletingNeedsTheAdmin()
+    public void DeletingNeedsTheAdminToConfirm()
     {
         var tc = Browser.NewTc();
         var id = admin.Add(tc, "Alfa Holding");
         Assert.Equal("Login.aspx", new Browser(site).Get($"Sil.aspx?ID={id}").Location);
+        Assert.Null(admin.Get($"Sil.aspx?ID={id}").Location);
         Assert.Equal(id, admin.IdOf(tc, "Alfa Holding"));
 
-        Assert.Equal("AnaSayfa.aspx", admin.Get($"Sil.aspx?ID={id}").Location);
+        Assert.Equal("AnaSayfa.aspx", admin.Get($"Sil.aspx?ID={id}").Click("sil").Location);
         Assert.Equal(0, admin.IdOf(tc, "Alfa Holding"));
     }
 }

@@ -35,8 +35,13 @@ public class PublicTests(Site site)
         LookUp(tc).Get($"KayitFormu.aspx?ID={id}");
         Assert.Matches("<input[^>]*value=\"Kendi Kaydı\"[^>]*readonly", visitor.Html);
         Assert.Matches($"<input[^>]*value=\"{tc}\"[^>]*readonly", visitor.Html);
+        var form = visitor.Html;
         visitor.Click("btnKaydet", ("eposta", "yeni@ornek.com"), ("telno", "05440001122"));
         Assert.Equal("Default.aspx", visitor.Location);
+        Assert.Matches($"<td>{tc}</td><td>yeni@ornek.com</td>\\s*<td>05440001122</td>", admin.Get("AnaSayfa.aspx").Html);
+
+        visitor.Html = form;
+        Assert.Contains("alert('Hatalı Bilgi Girdiniz')", visitor.Click("btnKaydet", ("telno", "05440009999")).Html);
         Assert.Matches($"<td>{tc}</td><td>yeni@ornek.com</td>\\s*<td>05440001122</td>", admin.Get("AnaSayfa.aspx").Html);
     }
 
@@ -64,6 +69,7 @@ public class PublicTests(Site site)
 
         visitor.Get("KayitFormu.aspx").Click("btnKaydet", [.. form, ("adres", "Konak İzmir")]);
         Assert.Contains("alert('Kayıt Eklendi')", visitor.Html);
+        Assert.Contains("value=\"Beta Sanayi\">Beta Sanayi</option>", visitor.Html);
         Assert.NotEqual(0, admin.IdOf(tc, "Beta Sanayi"));
     }
 }

@@ -14,6 +14,7 @@ public class SirketHisseTests(Site site)
 
         Assert.Contains($"value=\"{tc}\"", admin.Get($"SirketHisse.aspx?ID={id}").Html);
         Assert.Contains("value=\"Hisse Sahibi\"", admin.Html);
+        Assert.Contains("<option selected=\"selected\" value=\"Alfa Holding\">Alfa Holding</option>", admin.Html);
         admin.Click("btnKaydet", ("DropDownList1", "Beta Sanayi"), ("hisse", "25"));
         Assert.Equal("AnaSayfa.aspx", admin.Location);
         Assert.Equal(id, admin.IdOf(tc, "Beta Sanayi"));
@@ -27,11 +28,12 @@ public class SirketHisseTests(Site site)
     }
 
     [Fact]
-    public void WithNoIdANameAndTcNoMakeARecord()
+    public void WithNoIdTheFormMakesARecord()
     {
         var tc = Browser.NewTc();
-        admin.Get("SirketHisse.aspx").Click("btnKaydet", ("adiniz", "Yeni Ortak"), ("Tckimlik", tc));
+        admin.Get("SirketHisse.aspx").Click("btnKaydet", ("adiniz", "Yeni Ortak"), ("Tckimlik", tc), ("DropDownList1", "Gama Ticaret"));
         Assert.StartsWith("Kayıt Eklendi", admin.Html);
         Assert.Contains($"<td>Yeni Ortak</td><td>{tc}</td>", admin.Get("AnaSayfa.aspx").Html);
+        Assert.NotEqual(0, admin.IdOf(tc, "Gama Ticaret"));
     }
 }

@@ -26,7 +26,7 @@ namespace Data
                 {
                     ID = Convert.ToInt32(Request.QueryString["ID"]);
 
-                    if (!Page.IsPostBack)
+                    if (Page.IsPostBack)
                     {
                         Veriler q = new Veriler();
                         if (ID != 0)

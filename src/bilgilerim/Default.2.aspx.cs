@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using bilgilerim.Helper;
@@ -18,7 +19,7 @@ namespace bilgilerim
 
         protected void btnGirisYap_Click(object sender, EventArgs e)
         {
-            if (txtEMail.Text == "YOUR_USERNAME" && txtPassword.Text == "YOUR_PASSWORD")
+            if (txtEMail.Text == WebConfigurationManager.AppSettings["AdminEMail"] && txtPassword.Text == WebConfigurationManager.AppSettings["AdminPassword"])
             {
 
 

@@ -31,11 +31,10 @@ namespace bilgilerim
                     if (!string.IsNullOrEmpty(Request.QueryString["ID"]))
                     {
                         ID = Convert.ToInt32(Request.QueryString["ID"]);
-                        Session.Remove("isControl");
                         baslik = "Bilgi Güncelleme Formu";
                         btnKaydet.Text = "Bilgileri Düzenle";
                         var item = db.Veriler.SingleOrDefault(x => x.ID.Equals(ID));
-                        if (control == null && (item == null || item.TcKimlikNo != isControl as string))
+                        if (item == null || control == null && item.TcKimlikNo != isControl as string)
                         {
                             Response.Redirect("https://www.company.example/");
                             return;
@@ -48,8 +47,7 @@ namespace bilgilerim
                         adres.Text = item.Adres;
                         hisse.Text = item.Hisse;
                         txtAciklama.Text = item.Aciklama;
-                        DropDownList1.SelectedItem.Text = item.Sirket;
-                        DropDownList1.SelectedItem.Value = item.Sirket;
+                        DropDownList1.SelectedIndex = DropDownList1.Items.IndexOf(DropDownList1.Items.FindByText(item.Sirket));
                         if (Session["isLogin"] == null)
                         {
                             adiniz.Attributes.Add("readonly", "true");
@@ -151,11 +149,16 @@ namespace bilgilerim
             }
             if (ID == 0)
             {
+                if (Session["isLogin"] == null && Session["isControl"] == null)
+                {
+                    Response.MesajHata();
+                    return;
+                }
                 var control = db.Veriler.Where(x => x.TcKimlikNo == ekle.TcKimlikNo && x.Sirket == ekle.Sirket).FirstOrDefault();
                 if (control != null)
                 {
                     Response.MesajHata("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT");
-                    DropDownList1.SelectedItem.Text = "";
+                    DropDownList1.ClearSelection();
                     control = null;
                     return;
 
@@ -170,14 +173,14 @@ namespace bilgilerim
                 Tckimlik.Text = "";
                 telno.Text = "";
                 gsm.Text = "";
-                DropDownList1.SelectedItem.Text = "";
+                DropDownList1.ClearSelection();
                 adres.Text = "";
             }
             else
             {
 
                 ekle = db.Veriler.Where(x => x.ID == ID).FirstOrDefault();
-                if (Session["isLogin"] == null && (ekle == null || ekle.TcKimlikNo != Tckimlik.Text))
+                if (ekle == null || Session["isLogin"] == null && ekle.TcKimlikNo != Session["isControl"] as string)
                 {
                     Response.MesajHata();
                     return;
@@ -190,6 +193,7 @@ namespace bilgilerim
                 ekle.CreateDate = DateTime.Now;
                 ekle.Adres2 = il.Text + space + ilce.Text + space + mahalle.Text + space + caddesokak.Text + space + daireno.Text + space + binano.Text;
                 db.SaveChanges();
+                Session.Remove("isControl");
                 Response.MesajHata("Bilgileriniz Güncellenmiştir");
                 if (!btnGeriDon.Text.Contains("Admin Paneline Dön"))
                     Response.Redirect("Default.aspx");

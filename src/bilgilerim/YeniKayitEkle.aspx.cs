@@ -121,7 +121,7 @@ namespace bilgilerim
                 if (control != null)
                 {
                     Response.MesajHata("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT");
-                    DropDownList1.SelectedItem.Text = "";
+                    DropDownList1.ClearSelection();
                     control = null;
                     return;
 
@@ -136,7 +136,7 @@ namespace bilgilerim
                 Tckimlik.Text = "";
                 telno.Text = "";
                 gsm.Text = "";
-                DropDownList1.SelectedItem.Text = "";
+                DropDownList1.ClearSelection();
                 adres.Text = "";
             }
             else

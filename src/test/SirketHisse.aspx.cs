@@ -29,9 +29,14 @@ namespace test
                     {
                         btnKaydet.Text = "Bilgileri Düzenle";
                         var q = db.Veriler.Where(x => x.ID.Equals(ID)).SingleOrDefault();
+                        if (q == null)
+                        {
+                            Response.Redirect("AnaSayfa.aspx");
+                            return;
+                        }
                         adiniz.Text = q.AdSoyad;
                         Tckimlik.Text = q.TcKimlikNo;
-                        DropDownList1.SelectedItem.Text = q.Sirket;
+                        DropDownList1.SelectedIndex = DropDownList1.Items.IndexOf(DropDownList1.Items.FindByText(q.Sirket));
                         hisse.Text = q.Hisse;
 
 
@@ -58,13 +63,25 @@ namespace test
             if (ID != 0)
             {
                 ekle = db.Veriler.Where(x => x.ID.Equals(ID)).FirstOrDefault();
-                ekle.Sirket = DropDownList1.SelectedItem.Text;
-                ekle.Hisse = hisse.Text;
+                if (ekle == null)
+                {
+                    Response.Write("<script>alert('Kayıt Bulunamadı')</script>");
+                    return;
+                }
 
             }
 
+            ekle.Sirket = DropDownList1.SelectedItem.Text;
+            ekle.Hisse = hisse.Text;
             ekle.AdSoyad = adiniz.Text;
             ekle.TcKimlikNo = Tckimlik.Text;
+            var control = db.Veriler.Where(x => x.TcKimlikNo == ekle.TcKimlikNo && x.Sirket == ekle.Sirket).FirstOrDefault();
+            if (control != null && ekle.ID != control.ID)
+            {
+                Response.Write("<script>alert('BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT')</script>");
+                DropDownList1.ClearSelection();
+                return;
+            }
             if (ID == 0)
             {
                 Response.Write("Kayıt Eklendi");
@@ -73,14 +90,6 @@ namespace test
             }
             else
             {
-                var control = db.Veriler.Where(x => x.TcKimlikNo == ekle.TcKimlikNo && x.Sirket == ekle.Sirket).FirstOrDefault();
-                if (control != null && ekle.ID != control.ID)
-                {
-                    Response.Write("<script>alert('BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT')</script>");
-                    DropDownList1.SelectedItem.Text = "";
-                    return;
-                }
-
                 db.SaveChanges();
 
                 Response.Redirect("AnaSayfa.aspx");
