@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="bilgilerim/Default.2.aspx.cs" Inherits="bilgilerim.Default" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="bilgilerim/Login.aspx.cs" Inherits="bilgilerim.Default" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /><title>Yönetici Girişi</title></head>
