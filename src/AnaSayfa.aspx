@@ -1,7 +1,7 @@
 <%@ Page Title="Kayıtlar" Language="C#" MasterPageFile="~/Ana.Master" AutoEventWireup="true" CodeBehind="bilgilerim/AnaSayfa.aspx.cs" Inherits="bilgilerim.AnaSayfa1" %>
 <asp:Content ContentPlaceHolderID="cphPageContent" runat="server">
-    <asp:CheckBox ID="chbOgrenci" runat="server" Text="Şirkete göre" />
-    <asp:DropDownList ID="ddlOgrenci" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlOgrenci_SelectedIndexChanged">
+    <asp:CheckBox ID="chbSirket" runat="server" Text="Şirkete göre" />
+    <asp:DropDownList ID="ddlSirket" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlSirket_SelectedIndexChanged">
         <asp:ListItem Value="0">Tüm Şirketler</asp:ListItem>
         <asp:ListItem>Alfa Holding</asp:ListItem>
         <asp:ListItem>Beta Sanayi</asp:ListItem>

@@ -17,7 +17,7 @@
         Daire No: <asp:TextBox ID="daireno" runat="server" /><br />
         GSM: <asp:TextBox ID="gsm" runat="server" /><br />
         Adres: <asp:TextBox ID="adres" runat="server" TextMode="MultiLine" /><br />
-        Şirket: <asp:DropDownList ID="DropDownList1" runat="server">
+        Şirket: <asp:DropDownList ID="ddlSirket" runat="server">
             <asp:ListItem Value="0">Seçiniz</asp:ListItem>
             <asp:ListItem>Alfa Holding</asp:ListItem>
             <asp:ListItem>Beta Sanayi</asp:ListItem>
@@ -27,7 +27,7 @@
         <asp:Panel ID="pnlAciklama" runat="server" Visible="false">
             Açıklama: <asp:TextBox ID="txtAciklama" runat="server" TextMode="MultiLine" />
         </asp:Panel>
-        <asp:Button ID="btnKaydet" runat="server" Text="Kaydet" OnClick="btnGirisYap_Click" />
+        <asp:Button ID="btnKaydet" runat="server" Text="Kaydet" OnClick="btnKaydet_Click" />
         <asp:Button ID="btnGeriDon" runat="server" Text="Geri Dön" OnClick="btnGeriDon_Click" />
     </form>
 </body>

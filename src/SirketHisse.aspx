@@ -3,7 +3,7 @@
     <h1>Şirket ve Hisse</h1>
     Ad Soyad: <asp:TextBox ID="adiniz" runat="server" /><br />
     TC Kimlik No: <asp:TextBox ID="Tckimlik" runat="server" /><br />
-    Şirket: <asp:DropDownList ID="DropDownList1" runat="server">
+    Şirket: <asp:DropDownList ID="ddlSirket" runat="server">
         <asp:ListItem Value="0">Seçiniz</asp:ListItem>
         <asp:ListItem>Alfa Holding</asp:ListItem>
         <asp:ListItem>Beta Sanayi</asp:ListItem>

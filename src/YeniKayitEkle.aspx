@@ -14,7 +14,7 @@
     Daire No: <asp:TextBox ID="daireno" runat="server" /><br />
     GSM: <asp:TextBox ID="gsm" runat="server" /><br />
     Adres: <asp:TextBox ID="adres" runat="server" TextMode="MultiLine" /><br />
-    Şirket: <asp:DropDownList ID="DropDownList1" runat="server">
+    Şirket: <asp:DropDownList ID="ddlSirket" runat="server">
         <asp:ListItem Value="0">Seçiniz</asp:ListItem>
         <asp:ListItem>Alfa Holding</asp:ListItem>
         <asp:ListItem>Beta Sanayi</asp:ListItem>

@@ -28,7 +28,7 @@ public class AdminTests(Site site)
 
         Assert.Contains(alfa, admin.Get("AnaSayfa.aspx").Html);
         Assert.Contains(beta, admin.Html);
-        admin.Choose("ddlOgrenci", "Alfa Holding");
+        admin.Choose("ddlSirket", "Alfa Holding");
         Assert.Contains(alfa, admin.Html);
         Assert.DoesNotContain(beta, admin.Html);
         Assert.DoesNotContain("Beta Sanayi</td>", admin.Html);

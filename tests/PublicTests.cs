@@ -62,7 +62,7 @@ public class PublicTests(Site site)
         var known = Browser.NewTc();
         admin.Add(known, "Alfa Holding");
         var tc = Browser.NewTc();
-        (string, string)[] form = [("adiniz", "Yeni Üye"), ("Tckimlik", tc), ("eposta", "uye@ornek.com"), ("telno", "05320000000"), ("DropDownList1", "Beta Sanayi")];
+        (string, string)[] form = [("adiniz", "Yeni Üye"), ("Tckimlik", tc), ("eposta", "uye@ornek.com"), ("telno", "05320000000"), ("ddlSirket", "Beta Sanayi")];
         LookUp(known).Get("KayitFormu.aspx").Click("btnKaydet", form);
         Assert.Contains("alert('Geçerli Bir Adres Giriniz')", visitor.Html);
         Assert.Equal(0, admin.IdOf(tc, "Beta Sanayi"));

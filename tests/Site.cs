@@ -95,7 +95,7 @@ public sealed class Browser
     // Fills in and saves YeniKayitEkle.aspx, signed in.
     public Browser Save(string tc, string company, string name = "Deneme Kişi", string phone = "05321234567", string email = "deneme@ornek.com") =>
         Get("YeniKayitEkle.aspx").Click("btnKaydet", ("adiniz", name), ("Tckimlik", tc), ("eposta", email),
-            ("telno", phone), ("gsm", "05329876543"), ("adres", "Kızılay Ankara"), ("DropDownList1", company));
+            ("telno", phone), ("gsm", "05329876543"), ("adres", "Kızılay Ankara"), ("ddlSirket", company));
 
     // Adds a record and answers its ID as AnaSayfa.aspx links it.
     public int Add(string tc, string company, string name = "Deneme Kişi", string phone = "05321234567") =>

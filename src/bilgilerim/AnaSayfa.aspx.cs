@@ -27,15 +27,15 @@ namespace bilgilerim
 
         }
 
-        protected void ddlOgrenci_SelectedIndexChanged(object sender, EventArgs e)
+        protected void ddlSirket_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ddlOgrenci.SelectedValue=="0")
+            if (ddlSirket.SelectedValue=="0")
             {
                 rptListe.DataSource = _db.Veriler.ToList();
             }
             else
             {
-                rptListe.DataSource = _db.Veriler.Where(x => x.Sirket == ddlOgrenci.SelectedItem.Text).ToList();
+                rptListe.DataSource = _db.Veriler.Where(x => x.Sirket == ddlSirket.SelectedItem.Text).ToList();
             }
             
 
@@ -48,8 +48,8 @@ namespace bilgilerim
         protected void btnExcel_OnClick(object sender, EventArgs e)
         {
             var gd = new GridView();
-            var b = _db.Veriler.Where(x => x.Sirket == ddlOgrenci.SelectedItem.Text).Select(n => new { n.AdSoyad, n.Telefon });
-            if (ddlOgrenci.SelectedValue == "0")
+            var b = _db.Veriler.Where(x => x.Sirket == ddlSirket.SelectedItem.Text).Select(n => new { n.AdSoyad, n.Telefon });
+            if (ddlSirket.SelectedValue == "0")
             {
                  b = _db.Veriler.Select(n => new {n.AdSoyad, n.Telefon });
             }

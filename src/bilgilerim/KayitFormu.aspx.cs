@@ -47,12 +47,12 @@ namespace bilgilerim
                         adres.Text = item.Adres;
                         hisse.Text = item.Hisse;
                         txtAciklama.Text = item.Aciklama;
-                        DropDownList1.SelectedIndex = DropDownList1.Items.IndexOf(DropDownList1.Items.FindByText(item.Sirket));
+                        ddlSirket.SelectedIndex = ddlSirket.Items.IndexOf(ddlSirket.Items.FindByText(item.Sirket));
                         if (Session["isLogin"] == null)
                         {
                             adiniz.Attributes.Add("readonly", "true");
                             Tckimlik.Attributes.Add("readonly", "true");
-                            DropDownList1.Enabled = false;
+                            ddlSirket.Enabled = false;
                             hisse.Enabled = false;
                             hisse.ReadOnly = true;
 
@@ -72,7 +72,7 @@ namespace bilgilerim
         }
 
 
-        protected void btnGirisYap_Click(object sender, EventArgs e)
+        protected void btnKaydet_Click(object sender, EventArgs e)
         {
 
 
@@ -81,7 +81,7 @@ namespace bilgilerim
             var tcno = Tckimlik.Text;
             var telefon = telno.Text;
             var adsoyad = adiniz.Text;
-            var sirket = DropDownList1.SelectedItem.Text;
+            var sirket = ddlSirket.SelectedItem.Text;
             var hissearea = hisse.Text;
             var gsmDegeri = this.gsm.Text;
             var adresDegeri = this.adres.Text;
@@ -116,7 +116,7 @@ namespace bilgilerim
 
             }
 
-            if (DropDownList1.SelectedValue == "0")
+            if (ddlSirket.SelectedValue == "0")
             {
                 Response.Write("<script>alert('Geçerli Bir Şirket Seçiniz')</script>");
                 return;
@@ -128,7 +128,7 @@ namespace bilgilerim
             ekle = new Veriler();
             ekle.AdSoyad = adiniz.Text;
             ekle.Email = eposta.Text;
-            ekle.Sirket = DropDownList1.SelectedItem.Text;
+            ekle.Sirket = ddlSirket.SelectedItem.Text;
             ekle.TcKimlikNo = Tckimlik.Text;
             ekle.Telefon = telno.Text;
             ekle.Gsm = gsm.Text;
@@ -158,7 +158,7 @@ namespace bilgilerim
                 if (control != null)
                 {
                     Response.MesajHata("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT");
-                    DropDownList1.ClearSelection();
+                    ddlSirket.ClearSelection();
                     control = null;
                     return;
 
@@ -173,7 +173,7 @@ namespace bilgilerim
                 Tckimlik.Text = "";
                 telno.Text = "";
                 gsm.Text = "";
-                DropDownList1.ClearSelection();
+                ddlSirket.ClearSelection();
                 adres.Text = "";
             }
             else

@@ -35,7 +35,7 @@ namespace bilgilerim
             var tcno = Tckimlik.Text;
             var telefon = telno.Text;
             var adsoyad = adiniz.Text;
-            var sirket = DropDownList1.SelectedItem.Text;
+            var sirket = ddlSirket.SelectedItem.Text;
             var gsmDegeri = this.gsm.Text;
             var adresDegeri = this.adres.Text;
 
@@ -89,7 +89,7 @@ namespace bilgilerim
 
             }
 
-            if (DropDownList1.SelectedValue == "0")
+            if (ddlSirket.SelectedValue == "0")
             {
                 Response.Write("<script>alert('Geçerli Bir Şirket Seçiniz')</script>");
                 return;
@@ -108,7 +108,7 @@ namespace bilgilerim
             ekle = new Veriler();
             ekle.AdSoyad = adiniz.Text;
             ekle.Email = eposta.Text;
-            ekle.Sirket = DropDownList1.SelectedItem.Text;
+            ekle.Sirket = ddlSirket.SelectedItem.Text;
             ekle.TcKimlikNo = Tckimlik.Text;
             ekle.Telefon = telno.Text;
 
@@ -121,7 +121,7 @@ namespace bilgilerim
                 if (control != null)
                 {
                     Response.MesajHata("BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT");
-                    DropDownList1.ClearSelection();
+                    ddlSirket.ClearSelection();
                     control = null;
                     return;
 
@@ -136,7 +136,7 @@ namespace bilgilerim
                 Tckimlik.Text = "";
                 telno.Text = "";
                 gsm.Text = "";
-                DropDownList1.ClearSelection();
+                ddlSirket.ClearSelection();
                 adres.Text = "";
             }
             else

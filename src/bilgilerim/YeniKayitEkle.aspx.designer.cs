@@ -15,7 +15,7 @@ namespace bilgilerim
         protected global::System.Web.UI.WebControls.TextBox daireno;
         protected global::System.Web.UI.WebControls.TextBox gsm;
         protected global::System.Web.UI.WebControls.TextBox adres;
-        protected global::System.Web.UI.WebControls.DropDownList DropDownList1;
+        protected global::System.Web.UI.WebControls.DropDownList ddlSirket;
         protected global::System.Web.UI.WebControls.TextBox hisse;
         protected global::System.Web.UI.WebControls.Button btnKaydet;
     }

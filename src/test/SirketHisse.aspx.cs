@@ -36,7 +36,7 @@ namespace test
                         }
                         adiniz.Text = q.AdSoyad;
                         Tckimlik.Text = q.TcKimlikNo;
-                        DropDownList1.SelectedIndex = DropDownList1.Items.IndexOf(DropDownList1.Items.FindByText(q.Sirket));
+                        ddlSirket.SelectedIndex = ddlSirket.Items.IndexOf(ddlSirket.Items.FindByText(q.Sirket));
                         hisse.Text = q.Hisse;
 
 
@@ -56,7 +56,7 @@ namespace test
 
             var adsoyad = adiniz.Text;
             var tcno = Tckimlik.Text;
-            var sirket = DropDownList1.SelectedItem.Text;
+            var sirket = ddlSirket.SelectedItem.Text;
             var hissearea = hisse.Text;
             Veriler ekle = new Veriler();
 
@@ -71,7 +71,7 @@ namespace test
 
             }
 
-            ekle.Sirket = DropDownList1.SelectedItem.Text;
+            ekle.Sirket = ddlSirket.SelectedItem.Text;
             ekle.Hisse = hisse.Text;
             ekle.AdSoyad = adiniz.Text;
             ekle.TcKimlikNo = Tckimlik.Text;
@@ -79,7 +79,7 @@ namespace test
             if (control != null && ekle.ID != control.ID)
             {
                 Response.Write("<script>alert('BU TC KİMLİK NUMARALI KAYIT BU ŞİRKETTE MEVCUT')</script>");
-                DropDownList1.ClearSelection();
+                ddlSirket.ClearSelection();
                 return;
             }
             if (ID == 0)

@@ -5,7 +5,7 @@ namespace test
         protected global::System.Web.UI.WebControls.TextBox adiniz;
         protected global::System.Web.UI.WebControls.TextBox Tckimlik;
         protected global::System.Web.UI.WebControls.TextBox hisse;
-        protected global::System.Web.UI.WebControls.DropDownList DropDownList1;
+        protected global::System.Web.UI.WebControls.DropDownList ddlSirket;
         protected global::System.Web.UI.WebControls.Button btnKaydet;
     }
 }
