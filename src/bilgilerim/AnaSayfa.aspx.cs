@@ -48,12 +48,12 @@ namespace bilgilerim
         protected void btnExcel_OnClick(object sender, EventArgs e)
         {
             var gd = new GridView();
-            var b = _db.Veriler.Where(x => x.Sirket == ddlSirket.SelectedItem.Text).Select(n => new { n.AdSoyad, n.Telefon });
+            var liste = _db.Veriler.Where(x => x.Sirket == ddlSirket.SelectedItem.Text).Select(n => new { n.AdSoyad, n.Telefon });
             if (ddlSirket.SelectedValue == "0")
             {
-                 b = _db.Veriler.Select(n => new {n.AdSoyad, n.Telefon });
+                 liste = _db.Veriler.Select(n => new {n.AdSoyad, n.Telefon });
             }
-            gd.DataSource = b.ToList();
+            gd.DataSource = liste.ToList();
             gd.DataBind();
             
             Response.ClearContent();

@@ -77,13 +77,9 @@ namespace bilgilerim
 
 
 
-            var epostaDegeri = this.eposta.Text;
             var tcno = Tckimlik.Text;
             var telefon = telno.Text;
             var adsoyad = adiniz.Text;
-            var sirket = ddlSirket.SelectedItem.Text;
-            var hissearea = hisse.Text;
-            var gsmDegeri = this.gsm.Text;
             var adresDegeri = this.adres.Text;
 
             if (string.IsNullOrEmpty(adsoyad.Trim()))

@@ -35,7 +35,6 @@ namespace bilgilerim
             var tcno = Tckimlik.Text;
             var telefon = telno.Text;
             var adsoyad = adiniz.Text;
-            var sirket = ddlSirket.SelectedItem.Text;
             var gsmDegeri = this.gsm.Text;
             var adresDegeri = this.adres.Text;
 

@@ -54,10 +54,6 @@ namespace test
         {
 
 
-            var adsoyad = adiniz.Text;
-            var tcno = Tckimlik.Text;
-            var sirket = ddlSirket.SelectedItem.Text;
-            var hissearea = hisse.Text;
             Veriler ekle = new Veriler();
 
             if (ID != 0)
